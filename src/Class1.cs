@@ -23,8 +23,8 @@ namespace FendaNex.Seguridad
                 Padding = System.Security.Cryptography.PaddingMode.PKCS7,
                 KeySize = 64
             });
-            // Placeholder values: replace with the real 8-byte key and IV.
-            var Key = new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
+            // 8-byte DES key and IV: Encrypt and Decrypt must use the same values.
+            var Key = new byte[] { 23, 142, 61, 200, 97, 14, 179, 38 };
             var IV = new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
             var encrypter = cipher.CreateEncryptor(Key, IV);
 
@@ -54,8 +54,8 @@ namespace FendaNex.Seguridad
                 Padding = System.Security.Cryptography.PaddingMode.PKCS7,
                 KeySize = 64
             });
-            // Placeholder values: replace with the real 8-byte key and IV.
-            var Key = new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
+            // 8-byte DES key and IV: Encrypt and Decrypt must use the same values.
+            var Key = new byte[] { 23, 142, 61, 200, 97, 14, 179, 38 };
             var IV = new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
             var decrypter = cipher.CreateDecryptor(Key, IV);
 
