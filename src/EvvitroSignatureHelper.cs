@@ -37,7 +37,9 @@ namespace FendaNex.Seguridad
 
             // === Validación de tiempo ===
             // 1. Parsear el timestamp (esperado como segundos UNIX)
-            if (!long.TryParse(timestamp, out long parsedUnixTime))
+            if (!long.TryParse(timestamp, out long parsedUnixTime) ||
+                parsedUnixTime < DateTimeOffset.MinValue.ToUnixTimeSeconds() ||
+                parsedUnixTime > DateTimeOffset.MaxValue.ToUnixTimeSeconds())
             {
                 return false;
             }

@@ -48,6 +48,7 @@ namespace FendaNex.Seguridad.Tests
             Assert.False(Timed("7", "pago", old));
             Assert.False(Timed("7", "pago", ahead));
             Assert.False(Timed("7", "pago", "ayer"));
+            Assert.False(Timed("7", "pago", "99999999999999"));
             Assert.False(Timed("7", "pagos", now));
             Assert.False(Timed("", "pago", now));
             Assert.True(EvvitroSignatureHelper.IsSignatureValidBase64WithOutTimeStamp(
