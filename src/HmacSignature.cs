@@ -45,14 +45,14 @@ namespace FendaNex.Seguridad
             UTF8Encoding encoding = new UTF8Encoding();
             byte[] keyBytes = encoding.GetBytes(clientSecret);
             byte[] messageBytes = encoding.GetBytes(message);
-            string signatureHex;
+            string signatureBase64;
 
             using (var hmacsha256 = new HMACSHA256(keyBytes))
             {
                 byte[] hashBytes = hmacsha256.ComputeHash(messageBytes);
-                signatureHex = Convert.ToBase64String(hashBytes);
+                signatureBase64 = Convert.ToBase64String(hashBytes);
             }
-            return signatureHex;
+            return signatureBase64;
         }
 
 
