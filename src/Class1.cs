@@ -18,18 +18,18 @@ namespace FendaNex.Seguridad
     public class Cryptography
     {
         public static string Encrypt(string decryptedData) {
-            var cipher = (new DESCryptoServiceProvider() {
-                Mode = System.Security.Cryptography.CipherMode.CBC,
-                Padding = System.Security.Cryptography.PaddingMode.PKCS7,
+            var cipher = new DESCryptoServiceProvider() {
+                Mode = CipherMode.CBC,
+                Padding = PaddingMode.PKCS7,
                 KeySize = 64
-            });
+            };
             // 8-byte DES key and IV: Encrypt and Decrypt must use the same values.
             var Key = new byte[] { 23, 142, 61, 200, 97, 14, 179, 38 };
             var IV = new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
             var encrypter = cipher.CreateEncryptor(Key, IV);
 
             using (var encryptedStream = new MemoryStream()) {
-                using (var cryptoStream = new CryptoStream(encryptedStream, encrypter, System.Security.Cryptography.CryptoStreamMode.Write)) {
+                using (var cryptoStream = new CryptoStream(encryptedStream, encrypter, CryptoStreamMode.Write)) {
                     var plainBytes = Encoding.UTF8.GetBytes(decryptedData);
 
                     cryptoStream.Write(plainBytes, 0, plainBytes.Length);
@@ -48,19 +48,19 @@ namespace FendaNex.Seguridad
         public static string Decrypt(string encryptedData)
         {
             encryptedData = encryptedData.Replace(" ", "+");
-            var cipher = (new DESCryptoServiceProvider()
+            var cipher = new DESCryptoServiceProvider()
             {
-                Mode = System.Security.Cryptography.CipherMode.CBC,
-                Padding = System.Security.Cryptography.PaddingMode.PKCS7,
+                Mode = CipherMode.CBC,
+                Padding = PaddingMode.PKCS7,
                 KeySize = 64
-            });
+            };
             // 8-byte DES key and IV: Encrypt and Decrypt must use the same values.
             var Key = new byte[] { 23, 142, 61, 200, 97, 14, 179, 38 };
             var IV = new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
             var decrypter = cipher.CreateDecryptor(Key, IV);
 
             using (var base64Stream = new MemoryStream(Convert.FromBase64String(encryptedData)))
-            using (var cryptoStream = new CryptoStream(base64Stream, decrypter, System.Security.Cryptography.CryptoStreamMode.Read)) {
+            using (var cryptoStream = new CryptoStream(base64Stream, decrypter, CryptoStreamMode.Read)) {
                 using (var streamReader = new StreamReader(cryptoStream)) {
                     return streamReader.ReadToEnd();
                 }
